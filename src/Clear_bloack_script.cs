@@ -63,7 +63,7 @@ public class Clear_bloack_script : MonoBehaviour
 	        // it never does.
 	        if(Player.Collected_dew == goal)
 	        {
-	        	if(Player.color_step == Player_Controller_script.COLOR_STEP.WHITE)
+	        	if(Player.color_step == Player_Controller_script.COLOR.WHITE)
 				{
 					// Saved progress in (7.5, 7.9] marks the timed stage, where the countdown must
 					// not have run out.

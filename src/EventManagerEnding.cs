@@ -65,8 +65,8 @@ public class EventManagerEnding : MonoBehaviour
 
     void Update()
     {
-        // The middle of the monologue ends when the player's forced input returns to NONE. The
-        // code shown never sets DOCENT_MIDDLE, so another script has to set it.
+        // The middle of the monologue ends when the player's forced input returns to NONE.
+        // Docent_script sets DOCENT_MIDDLE when its monologue ends.
         if (next_step == STEP.NONE)
         {
             if (step == STEP.DOCENT_MIDDLE)

@@ -11,6 +11,9 @@ public class Loading_manager_script : MonoBehaviour
     public GameObject LABEL;
     void Start()
     {
+        // The loading scene is where the first four stages' tracks are loaded.
+        Music_Manager = Music_manager_script.Instance;
+        Music_Manager.LoadMusic();
         StartCoroutine("loading");
     }
 

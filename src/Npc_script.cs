@@ -57,6 +57,7 @@ public class Npc_script : MonoBehaviour {
 		CONVERSATION_READY,
 		MONOLOGUE,
 		MONOLOGUE_DONE,
+		STOP,
 		NUM,		
 	}
 	public STEP step = STEP.NONE;

@@ -43,6 +43,7 @@ public class ZeroScript : MonoBehaviour
         CONVERSATION_READY, 
         MONOLOGUE,
         MONOLOGUE_DONE,
+        STOP,
         NUM
     }
 
