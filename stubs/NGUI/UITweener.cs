@@ -35,6 +35,8 @@ public abstract class UITweener : MonoBehaviour
     {
         mDirection = forward ? 1 : -1;
         enabled = true;
+        // Shows where it stands at once, so a script checking the position this frame sees the tween begun.
+        OnUpdate(mFactor);
     }
 
     /// <summary>Goes back to the start of the current direction and shows it.</summary>
