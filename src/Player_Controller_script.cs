@@ -669,6 +669,7 @@ public class Player_Controller_script : MonoBehaviour
 									}
 
 									else if (ray_up.NPC.GetComponent<Docent_script>().step == Docent_script.STEP.STOP ||
+										ray_up.NPC.GetComponent<Docent_script>().step == Docent_script.STEP.MOVE_UP ||
 										ray_up.NPC.GetComponent<Docent_script>().step == Docent_script.STEP.MOVE_DOWN ||
 										ray_up.NPC.GetComponent<Docent_script>().step == Docent_script.STEP.MOVE_LEFT ||
 										ray_up.NPC.GetComponent<Docent_script>().step == Docent_script.STEP.MOVE_RIGHT)
@@ -687,6 +688,7 @@ public class Player_Controller_script : MonoBehaviour
 									}
 
 									else if (ray_up.NPC.GetComponent<ZeroScript>().step == ZeroScript.STEP.STOP ||
+										ray_up.NPC.GetComponent<ZeroScript>().step == ZeroScript.STEP.MOVE_UP ||
 										ray_up.NPC.GetComponent<ZeroScript>().step == ZeroScript.STEP.MOVE_DOWN ||
 										ray_up.NPC.GetComponent<ZeroScript>().step == ZeroScript.STEP.MOVE_LEFT ||
 										ray_up.NPC.GetComponent<ZeroScript>().step == ZeroScript.STEP.MOVE_RIGHT)
@@ -705,6 +707,7 @@ public class Player_Controller_script : MonoBehaviour
 									}
 
 									else if (ray_up.NPC.GetComponent<Npc_script>().step == Npc_script.STEP.STOP ||
+										ray_up.NPC.GetComponent<Npc_script>().step == Npc_script.STEP.MOVE_UP ||
 										ray_up.NPC.GetComponent<Npc_script>().step == Npc_script.STEP.MOVE_DOWN ||
 										ray_up.NPC.GetComponent<Npc_script>().step == Npc_script.STEP.MOVE_LEFT ||
 										ray_up.NPC.GetComponent<Npc_script>().step == Npc_script.STEP.MOVE_RIGHT)
@@ -760,6 +763,7 @@ public class Player_Controller_script : MonoBehaviour
 									}
 
 									else if (ray_down.NPC.GetComponent<Docent_script>().step == Docent_script.STEP.STOP ||
+										ray_down.NPC.GetComponent<Docent_script>().step == Docent_script.STEP.MOVE_UP ||
 										ray_down.NPC.GetComponent<Docent_script>().step == Docent_script.STEP.MOVE_DOWN ||
 										ray_down.NPC.GetComponent<Docent_script>().step == Docent_script.STEP.MOVE_LEFT ||
 										ray_down.NPC.GetComponent<Docent_script>().step == Docent_script.STEP.MOVE_RIGHT)
@@ -779,6 +783,7 @@ public class Player_Controller_script : MonoBehaviour
 									}
 
 									else if (ray_down.NPC.GetComponent<ZeroScript>().step == ZeroScript.STEP.STOP ||
+										ray_down.NPC.GetComponent<ZeroScript>().step == ZeroScript.STEP.MOVE_UP ||
 										ray_down.NPC.GetComponent<ZeroScript>().step == ZeroScript.STEP.MOVE_DOWN ||
 										ray_down.NPC.GetComponent<ZeroScript>().step == ZeroScript.STEP.MOVE_LEFT ||
 										ray_down.NPC.GetComponent<ZeroScript>().step == ZeroScript.STEP.MOVE_RIGHT)
@@ -798,6 +803,7 @@ public class Player_Controller_script : MonoBehaviour
 									}
 
 									else if (ray_down.NPC.GetComponent<Npc_script>().step == Npc_script.STEP.STOP ||
+										ray_down.NPC.GetComponent<Npc_script>().step == Npc_script.STEP.MOVE_UP ||
 										ray_down.NPC.GetComponent<Npc_script>().step == Npc_script.STEP.MOVE_DOWN ||
 										ray_down.NPC.GetComponent<Npc_script>().step == Npc_script.STEP.MOVE_LEFT ||
 										ray_down.NPC.GetComponent<Npc_script>().step == Npc_script.STEP.MOVE_RIGHT)
@@ -852,6 +858,7 @@ public class Player_Controller_script : MonoBehaviour
 									}
 
 									else if (ray_left.NPC.GetComponent<Docent_script>().step == Docent_script.STEP.STOP ||
+										ray_left.NPC.GetComponent<Docent_script>().step == Docent_script.STEP.MOVE_UP ||
 										ray_left.NPC.GetComponent<Docent_script>().step == Docent_script.STEP.MOVE_DOWN ||
 										ray_left.NPC.GetComponent<Docent_script>().step == Docent_script.STEP.MOVE_LEFT ||
 										ray_left.NPC.GetComponent<Docent_script>().step == Docent_script.STEP.MOVE_RIGHT)
@@ -870,6 +877,7 @@ public class Player_Controller_script : MonoBehaviour
 									}
 
 									else if (ray_left.NPC.GetComponent<ZeroScript>().step == ZeroScript.STEP.STOP ||
+										ray_left.NPC.GetComponent<ZeroScript>().step == ZeroScript.STEP.MOVE_UP ||
 										ray_left.NPC.GetComponent<ZeroScript>().step == ZeroScript.STEP.MOVE_DOWN ||
 										ray_left.NPC.GetComponent<ZeroScript>().step == ZeroScript.STEP.MOVE_LEFT ||
 										ray_left.NPC.GetComponent<ZeroScript>().step == ZeroScript.STEP.MOVE_RIGHT)
@@ -888,6 +896,7 @@ public class Player_Controller_script : MonoBehaviour
 									}
 
 									else if (ray_left.NPC.GetComponent<Npc_script>().step == Npc_script.STEP.STOP ||
+										ray_left.NPC.GetComponent<Npc_script>().step == Npc_script.STEP.MOVE_UP ||
 										ray_left.NPC.GetComponent<Npc_script>().step == Npc_script.STEP.MOVE_DOWN ||
 										ray_left.NPC.GetComponent<Npc_script>().step == Npc_script.STEP.MOVE_LEFT ||
 										ray_left.NPC.GetComponent<Npc_script>().step == Npc_script.STEP.MOVE_RIGHT)
@@ -943,6 +952,7 @@ public class Player_Controller_script : MonoBehaviour
 									}
 
 									else if (ray_right.NPC.GetComponent<Docent_script>().step == Docent_script.STEP.STOP ||
+										ray_right.NPC.GetComponent<Docent_script>().step == Docent_script.STEP.MOVE_UP ||
 										ray_right.NPC.GetComponent<Docent_script>().step == Docent_script.STEP.MOVE_DOWN ||
 										ray_right.NPC.GetComponent<Docent_script>().step == Docent_script.STEP.MOVE_LEFT ||
 										ray_right.NPC.GetComponent<Docent_script>().step == Docent_script.STEP.MOVE_RIGHT)
@@ -962,6 +972,7 @@ public class Player_Controller_script : MonoBehaviour
 									}
 
 									else if (ray_right.NPC.GetComponent<ZeroScript>().step == ZeroScript.STEP.STOP ||
+										ray_right.NPC.GetComponent<ZeroScript>().step == ZeroScript.STEP.MOVE_UP ||
 										ray_right.NPC.GetComponent<ZeroScript>().step == ZeroScript.STEP.MOVE_DOWN ||
 										ray_right.NPC.GetComponent<ZeroScript>().step == ZeroScript.STEP.MOVE_LEFT ||
 										ray_right.NPC.GetComponent<ZeroScript>().step == ZeroScript.STEP.MOVE_RIGHT)
@@ -981,6 +992,7 @@ public class Player_Controller_script : MonoBehaviour
 									}
 
 									else if (ray_right.NPC.GetComponent<Npc_script>().step == Npc_script.STEP.STOP ||
+										ray_right.NPC.GetComponent<Npc_script>().step == Npc_script.STEP.MOVE_UP ||
 										ray_right.NPC.GetComponent<Npc_script>().step == Npc_script.STEP.MOVE_DOWN ||
 										ray_right.NPC.GetComponent<Npc_script>().step == Npc_script.STEP.MOVE_LEFT ||
 										ray_right.NPC.GetComponent<Npc_script>().step == Npc_script.STEP.MOVE_RIGHT)
