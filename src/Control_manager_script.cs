@@ -205,7 +205,7 @@ public class Control_manager_script : MonoBehaviour
             DEW[BLACK_DEW.Length] = White_test_dew;
         }
 
-        else if (player.color_step == Player_Controller_script.COLOR.NONE)
+        else if (player.color_step == Player_Controller_script.COLOR.NORMAL)
         {
             GameObject[] BLACK_DEW = GameObject.FindGameObjectsWithTag("Black_dew");
             GameObject[] WHITE_DEW = GameObject.FindGameObjectsWithTag("White_dew");
