@@ -3,7 +3,7 @@ using Xunit;
 
 public class MusicTests : Host
 {
-    /// <summary>Main menu, then stages: a 2 s silent gap before each new chapter track, none between paired stages.</summary>
+    /// <summary>Main menu, the loading scene, then stages: a 2 s silent gap before each new chapter track, none between paired stages.</summary>
     [Fact]
     public void EachSceneGetsItsTrack()
     {
@@ -12,7 +12,9 @@ public class MusicTests : Host
         music.next_step = Music_manager_script.STEP.MAIN;
         EnterScene("2.MAIN_MENU");
         Assert.Equal("B_MAIN", source.clip.name);
-        music.LoadMusic();
+        EnterScene("LOADING");
+        Add<Loading_manager_script>(Make("Loading_manager"));
+        Engine.Frames(2);
         EnterWithOptions("3.FIRST_STAGE");
         Engine.Seconds(1.9f);
         Assert.Null(source.clip);

@@ -14,7 +14,7 @@ public class EventDelegate
     }
 
     /// <summary>Runs the callback, unless it belongs to a destroyed engine object.</summary>
-    public void Execute()
+    void Execute()
     {
         if (mCallback == null) return;
         if (mCallback.Target is UnityEngine.Object owner && owner == null) return;

@@ -26,8 +26,6 @@ public class TypewriterEffect : MonoBehaviour
     bool mReset = true;
     bool mActive = true;
 
-    public bool isActive { get { return mActive; } }
-
     public void ResetToBeginning()
     {
         mReset = true;

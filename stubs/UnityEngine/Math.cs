@@ -78,8 +78,6 @@ namespace UnityEngine
 
         public static int Clamp(int v, int min, int max) { return v < min ? min : v > max ? max : v; }
 
-        public static float Max(float a, float b) { return a > b ? a : b; }
-
         /// <summary>t is clamped to 0..1.</summary>
         public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
     }

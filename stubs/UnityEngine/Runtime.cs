@@ -33,7 +33,7 @@ namespace UnityEngine
         }
     }
 
-    public enum KeyCode { None, Return, Escape, Space, R, Tab, UpArrow, DownArrow, RightArrow, LeftArrow }
+    public enum KeyCode { None, Escape, Space, R, Tab, UpArrow, DownArrow, RightArrow, LeftArrow }
 
     public static class Input
     {
