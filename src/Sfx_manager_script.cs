@@ -47,9 +47,13 @@ public class Sfx_manager_script : MonoBehaviour
     {
         Play(CC_sound, false);
     }
+    /// <summary>
+    /// A line of talk plays over the current sound, so the elevator ride keeps looping while the
+    /// docent speaks.
+    /// </summary>
     public void Normal_npc_conversation_sfx()
     {
-        Play(Normal_npc_conversation_sound, false);
+        source.PlayOneShot(Normal_npc_conversation_sound);
     }
     public void Elevator_Sound_sfx()
     {

@@ -57,9 +57,9 @@ public class EventTests : StageHost
         Wake();
         AudioSource sfx = Sfx_manager_script.Instance.source;
         Assert.Equal(RIGHT, Player.C_I);
-        Assert.Equal(("Elevator", true), (Playing(sfx), sfx.loop));
         Engine.Seconds(2);
         Assert.Equal("[FFFFF0]Almost there.", TalkTests.Said(Docent));
+        Assert.Equal(("Elevator", true), (Playing(sfx), sfx.loop));
 
         Tap(KeyCode.RightArrow);
         Engine.Seconds(1);

@@ -68,6 +68,9 @@ namespace UnityEngine
 
         public void Play() { isPlaying = clip != null; }
 
+        /// <summary>Plays a clip over the current one, leaving clip as it is; no audio device here, so nothing else shows it.</summary>
+        public void PlayOneShot(AudioClip shot) { }
+
         public void Stop() { isPlaying = false; }
     }
 }
