@@ -155,8 +155,9 @@ public class Control_manager_script : MonoBehaviour
         {
             // 컨트롤이 끝날때까지
             case STEP.CONTROL:
-                // Only the last entry, the test dew that Investigate appends, is checked for
-                // having finished; the other pieces are assumed to finish at the same time.
+                // Only the last entry, the test dew that Investigate appends when the scene has
+                // one, is checked for having finished; the other pieces are assumed to finish at
+                // the same time.
                 if (DEW.Length > 0)
                 {
                     if (DEW[DEW.Length - 1].GetComponent<Dew_5_stage_script>().step == Dew_5_stage_script.STEP.NONE)
@@ -169,16 +170,16 @@ public class Control_manager_script : MonoBehaviour
     }
 
     /// <summary>
-    /// Black player moves the white dews and white player moves the black dews. The test dew always
-    /// goes last, and CONTROL relies on that.
+    /// Black player moves the white dews and white player moves the black dews. The test dew, when
+    /// the scene has it, goes last, and CONTROL relies on that.
     /// </summary>
     public void Investigate()
     {
         if (player.color_step == Player_Controller_script.COLOR.BLACK)
         {
             GameObject[] WHITE_DEW = GameObject.FindGameObjectsWithTag("White_dew");
-            // FindGameObjectWithTag returns null when nothing has the tag, which leaves a null in
-            // the last slot.
+            // FindGameObjectWithTag returns null when nothing has the tag; that empty slot is
+            // dropped at the end.
             GameObject Black_test_dew = GameObject.FindGameObjectWithTag("White_test_dew");
 
 
@@ -226,6 +227,7 @@ public class Control_manager_script : MonoBehaviour
             DEW[BLACK_DEW.Length + WHITE_DEW.Length] = Black_test_dew;
         }
 
+        DEW = System.Array.FindAll(DEW, dew => dew != null);
         next_step = STEP.CONTROL_READY;
     }
 

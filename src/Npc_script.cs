@@ -236,7 +236,7 @@ public class Npc_script : MonoBehaviour {
 					Ani_int = 4;
 					Next_position = new Vector3 (Now_position.x + 128, Now_position.y - 64, Now_position.z);
 					next_step = STEP.MOVE;
-				} else if (lines [Sentence_number].Contains (string.Empty)) {
+				} else if (lines [Sentence_number] == string.Empty) {
 					Upgrade_Event ();
 					step = STEP.NONE;
 				} else

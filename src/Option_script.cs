@@ -263,10 +263,10 @@ public class Option_script : MonoBehaviour
     {
         if (!Screen.fullScreen)
         {
-            // Goes fullscreen at the first entry of Screen.resolutions, and returns to a 1280 by
-            // 720 window.
+            // Goes fullscreen at the last entry of Screen.resolutions, the largest, and returns to
+            // a 1280 by 720 window.
             Resolution[] resolutions = Screen.resolutions;
-            Screen.SetResolution(resolutions[0].width, resolutions[0].height, true);
+            Screen.SetResolution(resolutions[resolutions.Length - 1].width, resolutions[resolutions.Length - 1].height, true);
         }
         else if (Screen.fullScreen)
         {

@@ -90,6 +90,23 @@ public class ControlTests : StageHost
         Assert.Equal(new[] { cells[0] + Up, cells[1] + Up }, dews.Select(At));
     }
 
+    /// <summary>A scene without the test dew of the colour to move still moves the dews, press after press.</summary>
+    [Fact]
+    public void ControlWithoutTestDew()
+    {
+        Vector3 start = FifthStage();
+        TileAt(start, "Tile", "Control_tile");
+        Vector3 cell = new Vector3(512, -256, 0);
+        TileAt(cell + Up); TileAt(cell + Up * 2);
+        GameObject dew = Piece(cell, "Black_dew", 1);
+        Player.color_step = Player_Controller_script.COLOR.WHITE;
+        Wake();
+        Tap(KeyCode.Tab);
+        Hold(KeyCode.UpArrow, 0.1f);
+        Hold(KeyCode.UpArrow, 0.1f);
+        Assert.Equal(cell + Up * 2, At(dew));
+    }
+
     /// <summary>CC flips the unused dews' colours; a room clear then destroys the used dews it collects and saves the next room.</summary>
     [Fact]
     public void ColourChangeAndRoomClear()

@@ -87,6 +87,32 @@ public class TalkTests : StageHost
         Assert.True(npc17.Ready);
     }
 
+    /// <summary>A walk in the middle of the talk tells the dormitory nothing; the end of the talk does.</summary>
+    [Fact]
+    public void NpcWalkingMidTalkTellsTheDormitoryAtTheEnd()
+    {
+        BuildStage("BASEMENT", -1);
+        var npc19 = Talker<Npc_script>(Root, "19", 128, 64, "Hello\n[FFFFF4]\nOver here\n");
+        var npc17 = Talker<Npc_script>(Root, "17", -512, 512, "Hi\n");
+        Tile(128, 64);
+        Dormitory(npc19, npc17);
+        Wake();
+        Tap(KeyCode.UpArrow);
+        Engine.Seconds(1);
+        Tap(KeyCode.UpArrow);
+        Engine.Seconds(1);
+        Assert.Equal(new Vector3(256, 0, 0), npc19.Now_position);
+        Assert.False(npc17.Ready);
+        Tap(KeyCode.UpArrow);
+        Engine.Seconds(1);
+        Tap(KeyCode.RightArrow);
+        Engine.Seconds(1);
+        Assert.Equal("Over here", Said(npc19));
+        Tap(KeyCode.RightArrow);
+        Engine.Seconds(1);
+        Assert.True(npc17.Ready);
+    }
+
     [Fact]
     public void DormitoryReadiesNpcsInTurnThenMovesThePlayerBehindAFade()
     {

@@ -82,12 +82,12 @@ namespace UnityEngine
 
         public static bool fullScreen { get; set; }
 
-        /// <summary>The display's modes, largest first.</summary>
+        /// <summary>The display's modes, smallest first, as the engine sorts them.</summary>
         public static Resolution[] resolutions { get; } =
         {
-            new Resolution { width = 1920, height = 1080 },
-            new Resolution { width = 1600, height = 900 },
             new Resolution { width = 1280, height = 720 },
+            new Resolution { width = 1600, height = 900 },
+            new Resolution { width = 1920, height = 1080 },
         };
 
         public static void SetResolution(int w, int h, bool full)
