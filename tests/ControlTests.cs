@@ -4,9 +4,6 @@ using Xunit;
 
 public class ControlTests : StageHost
 {
-    static readonly Vector3 Up = new Vector3(128, 64, 0), Down = new Vector3(-128, -64, 0),
-        Left = new Vector3(-128, 64, 0), Right = new Vector3(128, -64, 0);
-
     /// <summary>A movable dew of the control stages, with its four probes.</summary>
     GameObject Piece(Vector3 cell, string tag, int colour)
     {
@@ -19,8 +16,6 @@ public class ControlTests : StageHost
         return dew;
     }
 
-    GameObject TileAt(Vector3 cell, string tag = "Tile", string name = null) { return Tile(cell.x, cell.y, tag, name); }
-
     /// <summary>7.FIFTH_STAGE (stage 6, PROCESS 5) with its clear and control managers; the player starts at (-256, 128).</summary>
     Vector3 FifthStage()
     {
@@ -31,14 +26,6 @@ public class ControlTests : StageHost
         var start = new Vector3(-256, 128, 0);
         TileAt(start);
         return start;
-    }
-
-    void Hold(KeyCode key, float seconds, float after = 1)
-    {
-        Input.PressKey(key);
-        Engine.Seconds(seconds);
-        Input.ReleaseKey(key);
-        Engine.Seconds(after);
     }
 
     static Vector3 At(GameObject go) { return go.transform.localPosition; }

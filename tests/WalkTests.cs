@@ -4,19 +4,7 @@ using static Player_Controller_script.COLOR;
 
 public class WalkTests : StageHost
 {
-    static readonly Vector3 Up = new Vector3(128, 64, 0), Right = new Vector3(128, -64, 0);
-
-    GameObject TileAt(Vector3 cell, string tag = "Tile") { return Tile(cell.x, cell.y, tag); }
-
     string Sprite { get { return Player.GetComponent<UISpriteAnimation>().namePrefix; } }
-
-    void Hold(KeyCode key, float seconds)
-    {
-        Input.PressKey(key);
-        Engine.Seconds(seconds);
-        Input.ReleaseKey(key);
-        Engine.Seconds(1);
-    }
 
     /// <summary>One tile per tap; a held arrow repeats over a tile and an I bridge and stops at the edge; a W bridge and a gap stop a normal player; the camera follows.</summary>
     [Fact]

@@ -7,6 +7,10 @@ using UnityEngine;
 /// </summary>
 public abstract class StageHost : Host
 {
+    /// <summary>One cell in each arrow's direction on the isometric board.</summary>
+    protected static readonly Vector3 Up = new Vector3(128, 64, 0), Down = new Vector3(-128, -64, 0),
+        Left = new Vector3(-128, 64, 0), Right = new Vector3(128, -64, 0);
+
     protected GameObject SceneRoot, Root, Dissolve;
     protected Player_Controller_script Player;
     protected Camera MainCamera;
@@ -54,6 +58,17 @@ public abstract class StageHost : Host
         Add<BoxCollider2D>(tile).size = new Vector2(100, 50);
         Add<UISprite>(tile);
         return tile;
+    }
+
+    protected GameObject TileAt(Vector3 cell, string tag = "Tile", string name = null) { return Tile(cell.x, cell.y, tag, name); }
+
+    /// <summary>Holds an arrow for a while, then lets the scene run on after it is released.</summary>
+    protected void Hold(KeyCode key, float seconds, float after = 1)
+    {
+        Input.PressKey(key);
+        Engine.Seconds(seconds);
+        Input.ReleaseKey(key);
+        Engine.Seconds(after);
     }
 
     /// <summary>A dew lying on the board, as the dew stages place them.</summary>
