@@ -180,7 +180,7 @@ public class Control_manager_script : MonoBehaviour
             GameObject[] WHITE_DEW = GameObject.FindGameObjectsWithTag("White_dew");
             // FindGameObjectWithTag returns null when nothing has the tag; that empty slot is
             // dropped at the end.
-            GameObject Black_test_dew = GameObject.FindGameObjectWithTag("White_test_dew");
+            GameObject White_test_dew = GameObject.FindGameObjectWithTag("White_test_dew");
 
 
             DEW = new GameObject[WHITE_DEW.Length + 1];
@@ -189,13 +189,13 @@ public class Control_manager_script : MonoBehaviour
             {
                 DEW[i] = WHITE_DEW[i];
             }
-            DEW[WHITE_DEW.Length] = Black_test_dew;
+            DEW[WHITE_DEW.Length] = White_test_dew;
         }
 
         else if (player.color_step == Player_Controller_script.COLOR.WHITE)
         {
             GameObject[] BLACK_DEW = GameObject.FindGameObjectsWithTag("Black_dew");
-            GameObject White_test_dew = GameObject.FindGameObjectWithTag("Black_test_dew");
+            GameObject Black_test_dew = GameObject.FindGameObjectWithTag("Black_test_dew");
 
             DEW = new GameObject[BLACK_DEW.Length + 1];
 
@@ -203,7 +203,7 @@ public class Control_manager_script : MonoBehaviour
             {
                 DEW[i] = BLACK_DEW[i];
             }
-            DEW[BLACK_DEW.Length] = White_test_dew;
+            DEW[BLACK_DEW.Length] = Black_test_dew;
         }
 
         else if (player.color_step == Player_Controller_script.COLOR.NORMAL)
