@@ -1205,11 +1205,9 @@ public class Player_Controller_script : MonoBehaviour
 		}
 
 		// The while(true) loop below runs exactly once, because of its trailing break.
-		CAMERA_STEP CLASS_1 = now_camera_step; //객체 CLASS_1에 상태 저장
-
 		while (true)
 		{
-			switch (CLASS_1) //상태에 따라 이동 방식 변경
+			switch (now_camera_step) //상태에 따라 이동 방식 변경
 			{
 				case CAMERA_STEP.MOVE:
 					{
