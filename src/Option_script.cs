@@ -204,14 +204,14 @@ public class Option_script : MonoBehaviour
     public void Developer_in()
     {
         No();
-        GameObject ob1 = GameObject.Find("Start_Label");
-        GameObject ob2 = GameObject.Find("Option_Label");
-        GameObject ob3 = GameObject.Find("Developer_Label");
-        GameObject ob4 = GameObject.Find("Exit_Label");
-        ob1.GetComponent<BoxCollider2D>().enabled = false;
-        ob2.GetComponent<BoxCollider2D>().enabled = false;
-        ob3.GetComponent<BoxCollider2D>().enabled = false;
-        ob4.GetComponent<BoxCollider2D>().enabled = false;
+        GameObject Start_Label = GameObject.Find("Start_Label");
+        GameObject Option_Label = GameObject.Find("Option_Label");
+        GameObject Developer_Label = GameObject.Find("Developer_Label");
+        GameObject Exit_Label = GameObject.Find("Exit_Label");
+        Start_Label.GetComponent<BoxCollider2D>().enabled = false;
+        Option_Label.GetComponent<BoxCollider2D>().enabled = false;
+        Developer_Label.GetComponent<BoxCollider2D>().enabled = false;
+        Exit_Label.GetComponent<BoxCollider2D>().enabled = false;
         Devel_exist = true;
         Developer_scene.SetActive(true);
         if(Option_exist == true)
@@ -223,14 +223,14 @@ public class Option_script : MonoBehaviour
     public void Developer_out()
     {
         No();
-        GameObject ob1 = GameObject.Find("Start_Label");
-        GameObject ob2 = GameObject.Find("Option_Label");
-        GameObject ob3 = GameObject.Find("Developer_Label");
-        GameObject ob4 = GameObject.Find("Exit_Label");
-        ob1.GetComponent<BoxCollider2D>().enabled = true;
-        ob2.GetComponent<BoxCollider2D>().enabled = true;
-        ob3.GetComponent<BoxCollider2D>().enabled = true;
-        ob4.GetComponent<BoxCollider2D>().enabled = true;
+        GameObject Start_Label = GameObject.Find("Start_Label");
+        GameObject Option_Label = GameObject.Find("Option_Label");
+        GameObject Developer_Label = GameObject.Find("Developer_Label");
+        GameObject Exit_Label = GameObject.Find("Exit_Label");
+        Start_Label.GetComponent<BoxCollider2D>().enabled = true;
+        Option_Label.GetComponent<BoxCollider2D>().enabled = true;
+        Developer_Label.GetComponent<BoxCollider2D>().enabled = true;
+        Exit_Label.GetComponent<BoxCollider2D>().enabled = true;
         Devel_exist = false;
         Developer_scene.SetActive(false);
     }
